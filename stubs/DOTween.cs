@@ -1,0 +1,4 @@
+// Stand-in for DOTween: the game imports its namespace and calls nothing in it.
+namespace DG.Tweening
+{
+}
