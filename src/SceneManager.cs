@@ -27,7 +27,7 @@ public class SceneManager : MonoBehaviour
         // on the scenes beneath.
         ForbidClickObj = new GameObject();
         ForbidClickObj.name = "ForbidClick";
-        ForbidClickObj.AddComponent<Image>().color = Color.white*0;
+        ForbidClickObj.AddComponent<Image>().color = Color.clear;
         ForbidClickObj.GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.width, Screen.height) / 100;
         ForbidClickObj.transform.SetParent(MainCanvas);
         ForbidClickObj.transform.SetAsLastSibling();

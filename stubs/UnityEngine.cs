@@ -336,12 +336,7 @@ namespace UnityEngine
     public struct Color
     {
         public float a;
-        public static Color white = new Color { a = 1 };
-
-        public static Color operator *(Color c, float f)
-        {
-            return new Color { a = c.a * f };
-        }
+        public static Color clear = new Color();
     }
 
     public struct Vector2
