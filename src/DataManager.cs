@@ -35,10 +35,10 @@ public class DataManager
     /// </summary>
     public static string GetPoetryContent()
     {
-		string[] stringArr = Poetry[ID].Split(',');
-		string str = Poetry[ID].Split(',')[Line];
+		string[] phrases = Poetry[ID].Split(',');
+		string phrase = phrases[Line];
 		Line++;
-		if (Line >= stringArr.Length)
+		if (Line >= phrases.Length)
 		{
 			// Counts once per completed entry, not per phrase.
 			GameCtrl.StepCount++;
@@ -50,7 +50,7 @@ public class DataManager
 			}
 		}
 	
-		return str;
+		return phrase;
     }
 
 	/// <summary>
